@@ -204,12 +204,10 @@ namespace LaptopGuarder
                     {
                         case 3: // Desktop
                         case 4: // Low Profile Desktop
-                            isLaptop = false;
-                            break;
                         case 5: // Pizza Box
                         case 6: // Mini Tower 
                         case 7: // Tower
-                            isLaptop = true;
+                            isLaptop = false;
                             break;
                         case 8: //Portable
                         case 9: //Laptop
@@ -279,6 +277,7 @@ namespace LaptopGuarder
                     // that disarms.
                     LockWindow lw = new LockWindow(passwdTB.Text);
                     lw.FormClosing += new FormClosingEventHandler(lw_FormClosing);
+                    lw.Show();
                 }
             }
         }

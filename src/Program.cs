@@ -16,7 +16,10 @@ namespace LaptopGuarder
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new GuarderUI());
+            GuarderUI guarderUI = new GuarderUI();
+            // A refused laptop or OS check closes, and so disposes, the form inside its constructor.
+            if (!guarderUI.IsDisposed)
+                Application.Run(guarderUI);
         }
     }
 }
