@@ -486,8 +486,9 @@ namespace LaptopGuarder
                 case WM_HOTKEY:
                     break;
                 case WM_POWERBROADCAST:
+                    // base.WndProc would overwrite the answer OnPowerBroadcast gives.
                     OnPowerBroadcast(ref m);
-                    break;
+                    return;
                 default:
                     // The detector can be null while InitializeComponent runs, because messages
                     // arrive before the constructor assigns it.
