@@ -222,11 +222,15 @@ namespace LaptopGuarder
         }
 
         /// <summary>
-        /// Closing the lock window disarms. Clearing trigged ends every running alarm loop, and the
-        /// controls are re-enabled.
+        /// Closing the lock window disarms. Clearing trigged ends every running alarm loop, the power
+        /// notifications that arming registered are released, and the controls are re-enabled.
         /// </summary>
         public void lw_FormClosing(object sender, FormClosingEventArgs e)
         {
+            UnregisterPowerSettingNotification(hBattCapacity);
+            UnregisterPowerSettingNotification(hMonitorOn);
+            UnregisterPowerSettingNotification(hPowerScheme);
+            UnregisterPowerSettingNotification(hPowerSrc);
             started = false;
             startBt.Text = "开始";
             trigged = false;
@@ -325,7 +329,7 @@ namespace LaptopGuarder
 
         private void OnDriveRemoved(object sender, DriveDetectorEventArgs e)
         {
-            if (usbCheck)
+            if (started && usbCheck)
             {
                 shoutThread = new Thread(OnPerform);
                 shoutThread.Start();
@@ -334,7 +338,7 @@ namespace LaptopGuarder
 
         private void OnSuspend(object sender, SessionEndingEventArgs e)
         {
-            if (suspendCheck)
+            if (started && suspendCheck)
             {
                 // Asks the system to cancel the logoff or shutdown before the alarm starts.
                 e.Cancel = true;
@@ -486,7 +490,10 @@ namespace LaptopGuarder
                 case WM_HOTKEY:
                     break;
                 case WM_POWERBROADCAST:
-                    // base.WndProc would overwrite the answer OnPowerBroadcast gives.
+                    // Unarmed, the broadcast gets the default answer. Armed, base.WndProc would
+                    // overwrite the answer OnPowerBroadcast gives.
+                    if (!started)
+                        break;
                     OnPowerBroadcast(ref m);
                     return;
                 default:

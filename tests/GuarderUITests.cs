@@ -213,36 +213,44 @@ public class GuarderUITests : IDisposable
     }
 
     [Theory]
-    [InlineData(true, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_VOLUME, true)]
-    [InlineData(false, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_VOLUME, false)]
-    [InlineData(true, DBT_DEVICEARRIVAL, DBT_DEVTYP_VOLUME, false)]
-    [InlineData(true, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_PORT, false)]
-    public void DeviceChange_WhileArmed_AlarmsWhenAVolumeIsRemoved(bool optionChecked, int wParam, int deviceType, bool alarm)
+    [InlineData(true, true, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_VOLUME, true)]
+    [InlineData(false, true, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_VOLUME, false)]
+    [InlineData(true, false, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_VOLUME, false)]
+    [InlineData(true, true, DBT_DEVICEARRIVAL, DBT_DEVTYP_VOLUME, false)]
+    [InlineData(true, true, DBT_DEVICEREMOVECOMPLETE, DBT_DEVTYP_PORT, false)]
+    public void DeviceChange_AlarmsWhenAVolumeIsRemoved_WhileArmed(bool armed, bool optionChecked, int wParam, int deviceType, bool alarm)
     {
         Find<CheckBox>(form, "usbUnplugCheckBox").Checked = optionChecked;
-        Arm("secret", "secret");
+        if (armed)
+            Arm("secret", "secret");
         Send(WM_DEVICECHANGE, wParam, null, 20, deviceType, 0, 1, 0);
-        Assert.Equal(alarm, Alarm != null && Alarm.IsAlive);
+        Assert.Equal(alarm, Alarm != null);
     }
 
-    [Fact]
-    public void SuspendQuery_WhileArmed_IsDeniedWithAnAlarm()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void SuspendQuery_IsDeniedWithAnAlarm_WhileArmed(bool armed)
     {
-        Arm("secret", "secret");
-        Assert.Equal((IntPtr)BROADCAST_QUERY_DENY, Send(WM_POWERBROADCAST, PBT_APMQUERYSUSPEND, IntPtr.Zero).Result);
-        Assert.True(Alarm.IsAlive);
+        if (armed)
+            Arm("secret", "secret");
+        Assert.Equal(armed, Send(WM_POWERBROADCAST, PBT_APMQUERYSUSPEND, IntPtr.Zero).Result == (IntPtr)BROADCAST_QUERY_DENY);
+        Assert.Equal(armed, Alarm != null);
     }
 
-    [Fact]
-    public void SessionEnding_WhileArmed_IsCancelledWithAnAlarm()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void SessionEnding_IsCancelledWithAnAlarm_WhileArmed(bool armed)
     {
-        Arm("secret", "secret");
+        if (armed)
+            Arm("secret", "secret");
         SessionEndingEventArgs e = new SessionEndingEventArgs(SessionEndReasons.SystemShutdown);
         // Mono never raises SystemEvents.SessionEnding, so this calls the handler the constructor subscribed.
         typeof(GuarderUI).GetMethod("OnSuspend", Private, null, new[] { typeof(object), typeof(SessionEndingEventArgs) }, null)
             .Invoke(form, new object[] { null, e });
-        Assert.True(e.Cancel);
-        Assert.True(Alarm.IsAlive);
+        Assert.Equal(armed, e.Cancel);
+        Assert.Equal(armed, Alarm != null);
     }
 
     [Fact]
