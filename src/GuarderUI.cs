@@ -18,7 +18,7 @@ namespace LaptopGuarder
         /// Handles are set only when RegisterForPowerNotifications runs on arming. Until then they
         /// hold zero.
         /// </summary>
-        private nint hBattCapacity, hMonitorOn, hPowerScheme, hPowerSrc;
+        private IntPtr hBattCapacity, hMonitorOn, hPowerScheme, hPowerSrc;
 
         private Guid GUID_BATTERY_PERCENTAGE_REMAINING = new Guid("A7AD8041-B45A-4CAE-87A3-EECBB468A9E1");
         private Guid GUID_MONITOR_POWER_ON = new Guid(0x02731015, 0x4510, 0x4526, 0x99, 0xE6, 0xE5, 0xa1, 0x7e, 0xbd, 0x1a, 0xea);
