@@ -196,11 +196,9 @@ namespace LaptopGuarder
             // enclosures, the method returns false.
             foreach (ManagementObject enclosure in systemEnclosures.GetInstances())
             {
-                int chassis;
                 foreach (short chassisType in (short[])enclosure["ChassisTypes"])
                 {
-                    chassis = chassisType;
-                    switch (chassis)
+                    switch (chassisType)
                     {
                         case 3: // Desktop
                         case 4: // Low Profile Desktop
